@@ -3,6 +3,8 @@ using System.Web.Security;
 using System.Web.Profile;
 using System.Web.Configuration;
 
+namespace BackEnd
+{
 /// <summary>
 /// Typed wrapper over the profile store; each property name must match a property declared in the
 /// profile configuration, or reads and writes fail at run time.
@@ -54,4 +56,5 @@ public class ProfileCommon : ProfileBase
         // exists.
         return ((ProfileCommon)(ProfileBase.Create(username)));
     }
+}
 }
