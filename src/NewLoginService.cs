@@ -85,7 +85,7 @@ public class NewLoginService : System.Web.Services.WebService
             {
                 NickName = uname;
             }
-            UserName = uname; ;
+            UserName = uname;
             // Falls back to the login name when the enterprise record is missing or has an empty
             // company name, so the greeting is never blank.
             if (string.IsNullOrEmpty(NickName)) NickName = uname;
