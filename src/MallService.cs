@@ -34,8 +34,7 @@ public class MallService : System.Web.Services.WebService
                 {
                     // A non-numeric MarkerId makes int.Parse throw instead of returning a status
                     // string; a false result from the link call is reported as "repeat".
-                    bool result = SCEntBll.EntAddUserName(int.Parse(MarkerId), User.Identity.Name, MarketName);
-                    if (result)
+                    if (SCEntBll.EntAddUserName(int.Parse(MarkerId), User.Identity.Name, MarketName))
                         return "success";
                     else
                         return "repeat";

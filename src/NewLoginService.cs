@@ -102,8 +102,7 @@ public class NewLoginService : System.Web.Services.WebService
         string ret = "fail";
         if (!string.IsNullOrEmpty(userName) && !string.IsNullOrEmpty(password))
         {
-            bool bln = Membership.ValidateUser(userName, password);
-            if (bln)
+            if (Membership.ValidateUser(userName, password))
             {
                 // Clears any earlier ticket before issuing one for the new user; passing true
                 // makes the cookie outlive the browser session.
