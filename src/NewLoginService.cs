@@ -76,8 +76,8 @@ public class NewLoginService : System.Web.Services.WebService
             // login name.
             if (HttpContext.Current.User.IsInRole("Enterprise"))
             {
-                JALVIRIO.BLL.T_Enterprise Ent = new JALVIRIO.BLL.T_Enterprise();
-                var myEnt = Ent.GetModelUserName(uname);
+                JALVIRIO.BLL.T_Enterprise entBll = new JALVIRIO.BLL.T_Enterprise();
+                var myEnt = entBll.GetModelUserName(uname);
                 if (myEnt != null)
                     NickName = myEnt.CompanyName;
             }
